@@ -14,23 +14,21 @@ public class Scene
     public const float FrameTime = 1f / 60; // a frame at Unity's usual 60 per second
 
     private List<GameObject> objects = new List<GameObject>();
-    public GameObject camera, game, makePizza, coin, rickButton, generalButton, questButton, buyButton;
-    public GameObject pizzas, pizzaStats, gp, status, level, pizzaDamage, rickStats, generalStats, questStats;
-    public GameObject toolTip, toolTipFrame, shopPanel;
-    public PurchaseLog purchaseLog;
-    public AutoPizza autoPizza;
-    public MainButtonClick mainButtonClick;
-    public SellPizza sellPizza;
-    public GlobalRick globalRick;
-    public GlobalGeneral globalGeneral;
-    public CooksAssistant cooksAssistant;
+    private GameObject camera, makePizza, coin, rickButton, generalButton, questButton, buyButton;
+    private PurchaseLog purchaseLog;
+    private AutoPizza autoPizza;
+    private MainButtonClick mainButtonClick;
+    private SellPizza sellPizza;
+    private GlobalRick globalRick;
+    private GlobalGeneral globalGeneral;
+    private CooksAssistant cooksAssistant;
     public Tooltip tooltip;
     private Action hoveredExit;
 
-    public Scene(int screenWidth = 1280, int screenHeight = 720)
+    public Scene()
     {
-        Screen.width = screenWidth;
-        Screen.height = screenHeight;
+        Screen.width = 1280;
+        Screen.height = 720;
 
         camera = Add("Camera");
         camera.AddComponent<Camera>();
@@ -38,28 +36,28 @@ public class Scene
 
         makePizza = Add("MakePizza", typeof(Button), typeof(Animation));
         coin = Add("Coin", typeof(Button), typeof(Animation), typeof(Image));
-        pizzas = Add("Pizzas", typeof(Text));
-        pizzaStats = Add("PizzaStats", typeof(Text));
-        gp = Add("Gp", typeof(Text));
-        level = Add("Level", typeof(Text));
-        status = Add("Status", typeof(Text), typeof(Animation));
-        pizzaDamage = Add("PizzaDamage", typeof(Text), typeof(Animation));
-        shopPanel = Add("ShopPanel");
+        GameObject pizzas = Add("Pizzas", typeof(Text));
+        GameObject pizzaStats = Add("PizzaStats", typeof(Text));
+        GameObject gp = Add("Gp", typeof(Text));
+        GameObject level = Add("Level", typeof(Text));
+        GameObject status = Add("Status", typeof(Text), typeof(Animation));
+        GameObject pizzaDamage = Add("PizzaDamage", typeof(Text), typeof(Animation));
+        GameObject shopPanel = Add("ShopPanel");
         buyButton = Add("BuyX", typeof(Text), typeof(Button));
         rickButton = Add("RickServant", typeof(Text), typeof(Button));
-        rickStats = Add("RickStats", typeof(Text));
+        GameObject rickStats = Add("RickStats", typeof(Text));
         generalButton = Add("GeneralStore", typeof(Text), typeof(Button));
-        generalStats = Add("GeneralStats", typeof(Text));
+        GameObject generalStats = Add("GeneralStats", typeof(Text));
         questButton = Add("CooksAssistant", typeof(Text), typeof(Button));
-        questStats = Add("CooksAssistantStats", typeof(Text));
-        toolTip = Add("Tooltip", typeof(Text), typeof(Animation));
-        toolTipFrame = Add("TooltipFrame");
+        GameObject questStats = Add("CooksAssistantStats", typeof(Text));
+        GameObject toolTip = Add("Tooltip", typeof(Text), typeof(Animation));
+        GameObject toolTipFrame = Add("TooltipFrame");
         toolTipFrame.transform.parent = toolTip.transform;
         toolTipFrame.transform.localPosition = new Vector3(300, 0, 0); // the frame's width, to the text's right
         rickStats.SetActive(false);
         generalStats.SetActive(false);
 
-        game = Add("Game");
+        GameObject game = Add("Game");
         game.AddComponent<AudioSource>();
         purchaseLog = game.AddComponent<PurchaseLog>(); // before AutoPizza, whose Start reads PurchaseLog.buyX
         purchaseLog.autoRick = rickStats;

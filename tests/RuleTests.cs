@@ -28,28 +28,19 @@ public class RuleTests
     }
 
     [Theory]
-    [InlineData(1, "coin1")]
-    [InlineData(2, "coin2")]
-    [InlineData(3, "coin3")]
-    [InlineData(4, "coin4")]
-    [InlineData(25, "coin5")]
-    [InlineData(26, "coin25")]
-    [InlineData(250, "coin100")]
-    [InlineData(1000, "coin250")]
-    [InlineData(10000, "coin1000")]
-    [InlineData(10001, "coin10000")]
-    public void CoinPictureFollowsTheGpHeld(double gp, string coin)
-    {
-        Scene scene = New();
-        GlobalGp.gpCount = gp;
-        scene.Frames(1);
-        Assert.Contains($"Coin: {coin},", scene.Show());
-    }
-
-    [Theory]
+    [InlineData(1, "Coin: coin1,")]
+    [InlineData(2, "Coin: coin2,")]
+    [InlineData(3, "Coin: coin3,")]
+    [InlineData(4, "Coin: coin4,")]
+    [InlineData(25, "Coin: coin5,")]
+    [InlineData(26, "Coin: coin25,")]
+    [InlineData(250, "Coin: coin100,")]
+    [InlineData(1000, "Coin: coin250,")]
+    [InlineData(10000, "Coin: coin1000,")]
+    [InlineData(10001, "Coin: coin10000,")]
     [InlineData(250000, "Gp (white): 250K")]
     [InlineData(20000000, "Gp (green): 20.0M")]
-    public void GpCounterShortensAndColoursLargeSums(double gp, string shown)
+    public void CoinPictureAndGpCounterFollowTheGpHeld(double gp, string shown)
     {
         Scene scene = New();
         GlobalGp.gpCount = gp;
