@@ -50,8 +50,10 @@ public class JobTests
         Scene scene = New();
         string screen = Play(scene, "buyx");
         Assert.Contains("BuyX (plain): Buy 10x", screen);
-        Assert.Contains("RickServant (crimson): Rick Servant  14 gp", screen);
-        Assert.Contains("BuyX (plain): Buy 100x", Play(scene, "buyx"));
+        Assert.Contains("RickServant (crimson): Rick Servant  13 gp", screen);
+        screen = Play(scene, "buyx");
+        Assert.Contains("BuyX (plain): Buy 100x", screen);
+        Assert.Contains("Rick Servant  68903 gp", screen);
         Assert.Contains("BuyX (plain): Buy MAX", Play(scene, "buyx"));
         screen = Play(scene, "buyx");
         Assert.Contains("BuyX (plain): Buy 1x", screen);
@@ -67,6 +69,14 @@ public class JobTests
         Assert.Contains("Gp (red): 0", screen);
         Assert.Contains("RickStats (plain): Ricks: 1 @ 1 per sec", screen);
         Assert.Contains("Pizzas (plain): 4 Pizzas", Play(scene, "wait 3"));
+
+        scene = New([.. Times(25, "pizza"), .. Times(25, "sell"), "buyx", "rick"]);
+        Assert.Contains("RickStats (plain): Ricks: 10 @ 10 per sec", scene.Show());
+        screen = Play(scene, "buyx", "buyx", "buyx", "rick");
+        Assert.Contains("RickStats (plain): Ricks: 11 @ 11 per sec", screen);
+
+        scene = New([.. Times(15, "pizza"), .. Times(15, "sell"), "general", "rick", "wait 2"]);
+        Assert.Equal(2, AutoPizza.pizzaGainedFromAuto);
     }
 
     [Fact]

@@ -77,7 +77,7 @@ public class AutoPizza : MonoBehaviour
             StartCoroutine(CreateThePizza());
         }
         
-        if (pizzaIncrease <= AutoSell.gpIncrease)
+        if (pizzaIncrease <= AutoSell.gpIncrease && creatingPizza == false)
         {
             StartCoroutine(CreateThePizza());
         }
@@ -120,17 +120,20 @@ public class AutoPizza : MonoBehaviour
             else
             {
                 purchaseMultiplier = 1.1;
+                buyXVarPerSec = 1;
+                buyXNumberOfVar = 1;
             }
         }
         else
         {
-            for(int i = 0; i <= internalBuyX; i++)
+            purchaseMultiplier = 1;
+            for(int i = 0; i < internalBuyX; i++)
             {
                 purchaseMultiplier *= 1.1;
             }
 
-            buyXVarPerSec = varPerSec * internalBuyX;
-            buyXNumberOfVar = numberOfVar * internalBuyX;
+            buyXVarPerSec = internalBuyX;
+            buyXNumberOfVar = internalBuyX;
         }
 
         buyXVarValue = (varValue + 5) * purchaseMultiplier;

@@ -68,7 +68,7 @@ public class PurchaseLog : MonoBehaviour
         playSound.Play();
         autoRick.SetActive(true);
         GlobalGp.gpCount -= AutoPizza.buyXRickValue;
-        AutoPizza.rickValue *= AutoPizza.purchaseMultiplier * AutoPizza.rickValue;
+        AutoPizza.rickValue *= AutoPizza.purchaseMultiplier;
         AutoPizza.turnOffRickButton = true;
 
         AutoPizza.rickPerSec += AutoPizza.buyXRickPerSec; // For when you want to, even without pizza the system
