@@ -33,11 +33,11 @@ public class Tooltip : MonoBehaviour
         pointerPosition.z = 0;
         pointerPosition.y += -105f;
 
-        Vector2 cameraSize = toolTipTextFrame.transform.position; // Note for anyone who uses this in future:
+        Vector2 framePosition = toolTipTextFrame.transform.position; // Note for anyone who uses this in future:
         // transform.position returns a vector3, but you can cast
         // Vector3 to Vector2
 
-        if(cameraSize.y > Screen.height || cameraSize.y < 0 || cameraSize.x > Screen.width || cameraSize.x < 0)
+        if(framePosition.y > Screen.height || framePosition.y < 0 || framePosition.x > Screen.width || framePosition.x < 0)
         {
             pointerPosition.x += -50f;
             toolTipText.transform.position = pointerPosition;
