@@ -86,8 +86,7 @@ public class AutoPizza : MonoBehaviour
 
     private double AddPerSec() // Keeps track of rick recruiting rates
     {
-        double newRickRate = rickPerSec;
-        return newRickRate;
+        return rickPerSec;
     }
 
 

@@ -15,19 +15,16 @@ public class FontScript : MonoBehaviour
     {
         string val = "";
         string code = string.Empty;
-        double temp;
 
         if (value >= 100000 & value <= 10000000)
         {
-            temp = value = value / 1000;
-            val = temp.ToString("0");
+            val = (value / 1000).ToString("0");
             code = "K";
         }
         else
         if (value >= 10000000 & value <= 10000000000)
         {
-            temp = value = value / 1000000;
-            val = temp.ToString("0.0");
+            val = (value / 1000000).ToString("0.0");
             code = "M";
         }
         else
