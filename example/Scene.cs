@@ -75,11 +75,9 @@ public class Scene
         autoPizza.rickStats = rickStats;
         autoPizza.toolTipText = toolTip;
 
-
         GlobalPizzas globalPizzas = game.AddComponent<GlobalPizzas>();
         globalPizzas.PizzaDisplay = pizzas;
         globalPizzas.PizzaStats = pizzaStats;
-
 
         GlobalXp globalXp = game.AddComponent<GlobalXp>();
         globalXp.statusBox = status;
